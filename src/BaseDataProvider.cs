@@ -1,0 +1,9 @@
+namespace DAL
+{
+    /// <summary>
+    /// The base class of every data provider.
+    /// </summary>
+    public abstract class BaseDataProvider
+    {
+    }
+}
