@@ -73,3 +73,50 @@ CREATE OR REPLACE PROCEDURE CheckIsManualSend(templateName TEXT, entityId INT, t
 CREATE OR REPLACE PROCEDURE GetCount(entityId INT) SELECT entityId;
 CREATE OR REPLACE PROCEDURE GetBreakdownDetailsById(entityId INT, breakdownId CHAR(36)) SELECT entityId, breakdownId;
 CREATE OR REPLACE PROCEDURE PendingJobWorkStatus(entityId INT, supplierId CHAR(36)) SELECT entityId, supplierId;
+
+-- Writes keep what they write, and their reads return it. A parameter shadows the column of
+-- the same name, so columns are named through their table where a parameter shares the name.
+CREATE OR REPLACE TABLE OlderDays(Parameter INT PRIMARY KEY, Days INT);
+CREATE OR REPLACE PROCEDURE UpdateWIPDays(Days INT) INSERT INTO OlderDays VALUES (0, Days) ON DUPLICATE KEY UPDATE OlderDays.Days = Days;
+CREATE OR REPLACE PROCEDURE UpdateDeadInventoryDays(Days INT, parameter INT) INSERT INTO OlderDays VALUES (parameter, Days) ON DUPLICATE KEY UPDATE OlderDays.Days = Days;
+CREATE OR REPLACE PROCEDURE GetWIPolderdays() SELECT * FROM OlderDays WHERE Parameter = 0;
+CREATE OR REPLACE PROCEDURE GetFillitemolderDaysGetdata() SELECT * FROM OlderDays;
+
+CREATE OR REPLACE TABLE ProcessRate(DataXML TEXT, UomId INT);
+CREATE OR REPLACE PROCEDURE Insert_ProcessRate(dataXML TEXT, uomId INT) INSERT INTO ProcessRate VALUES (dataXML, uomId);
+
+CREATE OR REPLACE TABLE WhatsappSchedule(Id INT AUTO_INCREMENT PRIMARY KEY, ScheduleTemplate TEXT, WhatsappConfigID INT, EntityId INT);
+CREATE OR REPLACE PROCEDURE CreateWhatsappSchedule(scheduleTemplate TEXT, whatsappConfigID INT, entityId INT) INSERT INTO WhatsappSchedule(ScheduleTemplate, WhatsappConfigID, EntityId) VALUES (scheduleTemplate, whatsappConfigID, entityId);
+CREATE OR REPLACE PROCEDURE UpdateWhatsappSchedule(scheduleTemplate TEXT, whatsappConfigID INT, whtasappScheduleId INT, entityId INT) UPDATE WhatsappSchedule s SET s.ScheduleTemplate = scheduleTemplate, s.WhatsappConfigID = whatsappConfigID WHERE s.Id = whtasappScheduleId AND s.EntityId = entityId;
+CREATE OR REPLACE PROCEDURE GetWhatsappSchedules(entityId INT, ID INT) SELECT * FROM WhatsappSchedule s WHERE s.EntityId = entityId AND (ID = 0 OR s.Id = ID);
+CREATE OR REPLACE PROCEDURE GetNotificationForWhatsappMessage() SELECT * FROM WhatsappSchedule;
+
+CREATE OR REPLACE TABLE WhatsappMessageLog(Id INT AUTO_INCREMENT PRIMARY KEY, PageName TEXT, MobileNo TEXT, UserName TEXT, Response TEXT, StatusCode INT, EntityId INT, TemplateId TEXT);
+CREATE OR REPLACE PROCEDURE InsertWhatsappMessage_Log(pageName TEXT, mobileNo TEXT, userName TEXT, response TEXT, statusCode INT, entityId INT, templateId TEXT) INSERT INTO WhatsappMessageLog(PageName, MobileNo, UserName, Response, StatusCode, EntityId, TemplateId) VALUES (pageName, mobileNo, userName, response, statusCode, entityId, templateId);
+CREATE OR REPLACE PROCEDURE GetWhatsappLogDetails(entityId INT) SELECT * FROM WhatsappMessageLog l WHERE l.EntityId = entityId;
+CREATE OR REPLACE PROCEDURE GetCountSendMessage(entityId INT) SELECT COUNT(*) AS SendMessageCount FROM WhatsappMessageLog l WHERE l.EntityId = entityId;
+
+CREATE OR REPLACE TABLE WhatsappUserMapping(WhatsappConfigID INT, EntityId INT, MappingType TEXT, MappedId TEXT NOT NULL, CCMobileNo TEXT, CCUserName TEXT);
+CREATE OR REPLACE PROCEDURE DeleteWhatsappUserMapping(whatsappConfigID INT, entityId INT) DELETE FROM WhatsappUserMapping WHERE WhatsappUserMapping.WhatsappConfigID = whatsappConfigID AND WhatsappUserMapping.EntityId = entityId;
+CREATE OR REPLACE PROCEDURE InsertWhatsappUserMapping(whatsappConfigID INT, entityId INT, mappingType TEXT, mappedId TEXT, ccMobileNo TEXT, ccUSerName TEXT) INSERT INTO WhatsappUserMapping VALUES (whatsappConfigID, entityId, mappingType, mappedId, ccMobileNo, ccUSerName);
+CREATE OR REPLACE PROCEDURE CheckUserMapping(whatsappConfigID INT, entityId INT) SELECT * FROM WhatsappUserMapping m WHERE m.WhatsappConfigID = whatsappConfigID AND m.EntityId = entityId;
+CREATE OR REPLACE PROCEDURE GetIndividualUser(whatsappConfigID INT, entityId INT) SELECT * FROM WhatsappUserMapping m WHERE m.WhatsappConfigID = whatsappConfigID AND m.EntityId = entityId AND m.MappingType = 'Individual';
+DELIMITER //
+CREATE OR REPLACE PROCEDURE BindGridUser_Supp_Cust(whatsappConfigID INT, entityId INT)
+BEGIN
+    SELECT * FROM WhatsappUserMapping m WHERE m.WhatsappConfigID = whatsappConfigID AND m.EntityId = entityId AND m.MappingType = 'User';
+    SELECT * FROM WhatsappUserMapping m WHERE m.WhatsappConfigID = whatsappConfigID AND m.EntityId = entityId AND m.MappingType = 'Supplier';
+    SELECT * FROM WhatsappUserMapping m WHERE m.WhatsappConfigID = whatsappConfigID AND m.EntityId = entityId AND m.MappingType = 'Customer';
+END //
+DELIMITER ;
+
+CREATE OR REPLACE TABLE WhatsappManual(WhatsappConfigID INT, EntityId INT, IsEnable BOOL, Parameter INT, PRIMARY KEY (WhatsappConfigID, EntityId));
+CREATE OR REPLACE PROCEDURE InsertUpdateWhatsappManual(whatsappConfigID INT, entityId INT, isEnable BOOL, parameter INT) INSERT INTO WhatsappManual VALUES (whatsappConfigID, entityId, isEnable, parameter) ON DUPLICATE KEY UPDATE WhatsappManual.IsEnable = isEnable, WhatsappManual.Parameter = parameter;
+CREATE OR REPLACE PROCEDURE CheckEnableDisable(whatsappConfigID INT, entityId INT) SELECT * FROM WhatsappManual m WHERE m.WhatsappConfigID = whatsappConfigID AND m.EntityId = entityId;
+
+-- The stand-in refuses every licence, a stored key too: CheckLicenceKey returns no row.
+CREATE OR REPLACE TABLE WhatsappLicence(EntityId INT PRIMARY KEY, LicenceKey TEXT, KPISendwith0ValOn BOOL);
+CREATE OR REPLACE PROCEDURE InsertUpdateWhatsappLicenceKey(entityId INT, licenceKey TEXT, KPISendwith0ValOn BOOL) INSERT INTO WhatsappLicence VALUES (entityId, licenceKey, KPISendwith0ValOn) ON DUPLICATE KEY UPDATE WhatsappLicence.LicenceKey = licenceKey, WhatsappLicence.KPISendwith0ValOn = KPISendwith0ValOn;
+CREATE OR REPLACE PROCEDURE CheckLicenceKey(licenceKey TEXT, entityId INT) SELECT * FROM WhatsappLicence WHERE FALSE;
+
+CREATE OR REPLACE PROCEDURE GetServerPath() SELECT @@datadir;
