@@ -39,12 +39,12 @@ namespace DAL
                 // one thrown by the commit itself, goes to the rollback below.
                 connectionPool.CommitTransaction();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // The rollback undoes everything the action wrote before the exception is passed
                 // on to the caller.
                 connectionPool.RollbackTransaction();
-                throw ex;
+                throw;
             }
             finally
             {
